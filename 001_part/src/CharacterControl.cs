@@ -63,16 +63,16 @@ public class CharacterControl : MonoBehaviour {
 			// en peu en tricheur
 			GameObject go = GameObject.FindGameObjectWithTag ("MainCamera");
 			print (go.transform.localPosition.y);
-			// The laser fires only when the camera stands above 1.5, but the player dies either
-			// way, since the state change below runs outside this branch.
+			// The laser fires and kills only when the camera stands above 1.5; a crouched player
+			// passes.
 			if (go.transform.localPosition.y > 1.5f) {
 				BlocLaser fblocas = (BlocLaser)otherGameObject.GetComponent (typeof(BlocLaser));
 				StartCoroutine (fblocas.Fire ());
-			}
 
-			// Dead !
-			GameManager gameManager = GameManager.GetInstance ();
-			gameManager.SetState (GameManager.GlobalState.DieScreen);
+				// Dead !
+				GameManager gameManager = GameManager.GetInstance ();
+				gameManager.SetState (GameManager.GlobalState.DieScreen);
+			}
 		}
 
 		// Le joueur à touché un piege de type pics
