@@ -30,7 +30,8 @@ public abstract class LevelTest
 
 	protected static Transform Get(string name) => GameObject.Find(name).transform;
 
-	protected static string At(string name) => Get(name).position.ToString();
+	// A -0.0 reads as 0.0.
+	protected static string At(string name) => Get(name).position.ToString().Replace("-0.0", "0.0");
 
 	protected static string Drawn() => string.Join(", ", UnityEngine.Screen.drawn.Select(t => t.name));
 
