@@ -23,7 +23,6 @@ public static class Program
 		string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		float number = 0;
 		bool numbered = words.Length == 2 && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out number);
-		Transform camera = GameObject.FindGameObjectWithTag("MainCamera").transform;
 		switch (words.Length == 1 || numbered ? words[0] : "")
 		{
 		case "enter":
@@ -46,10 +45,8 @@ public static class Program
 			Run(number);
 			break;
 		case "crouch":
-			camera.localPosition = new Vector3(0, 0.9f, 0);
-			break;
 		case "stand":
-			camera.localPosition = new Vector3(0, 1.7f, 0);
+			GameObject.FindGameObjectWithTag("MainCamera").transform.localPosition = new Vector3(0, words[0] == "crouch" ? 0.9f : 1.7f, 0);
 			break;
 		case "look":
 			Look();
