@@ -34,6 +34,14 @@ public class RotationTests : LevelTest
 	}
 
 	[Fact]
+	public void ATurnOnTheFrameAfterAnotherTurnsOnlyItsOwnBlocks()
+	{
+		Play("enter", "turn 90", "fire1", "turn -90", "wait 1.76", "fire1", "wait 2");
+		Assert.Equal("(0.0, 0.0, 6.0)", At("sol_piege_feux_1"));
+		Assert.Equal("(0.0, 6.0, 6.0)", At("sol_2"));
+	}
+
+	[Fact]
 	public void ButtonsDuringATurnAreIgnored()
 	{
 		Play("fire1", "fire2", "wait 2");

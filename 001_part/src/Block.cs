@@ -79,6 +79,8 @@ public class Block
 		// The group must not change mid-turn.
 		if (bRunRotation)
 			return;
+		// A turn that ended last frame may still hold its blocks.
+		clear();
 
         // The axis is the player's right direction snapped to a world axis; bReverse turns the
         // other way.
@@ -159,8 +161,9 @@ public class Block
 
     private void clear() 
 	{
-		foreach (Transform child in oGroup.transform) {
-			child.parent = oNode.transform;
+		// Backwards, as each child handed back leaves the group.
+		for (int i = oGroup.transform.childCount - 1; i >= 0; i--) {
+			oGroup.transform.GetChild(i).parent = oNode.transform;
 		}
     }
 }

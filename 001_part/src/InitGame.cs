@@ -74,6 +74,7 @@ public class InitGame : MonoBehaviour {
 						audio.maxDistance = 12;
 						audio.rolloffMode = AudioRolloffMode.Linear;
 						audio.volume = 1.0f;
+						audio.Play();
 
 						// Eight flame emitters are placed, four per side at x = -2.45 and x =
 						// 2.45; the second row is turned 180 degrees about local z so it faces the
@@ -148,6 +149,7 @@ public class InitGame : MonoBehaviour {
 						audio.maxDistance = 12;
 						audio.rolloffMode = AudioRolloffMode.Linear;
 						audio.volume = 1.0f;
+						audio.Play();
 					}
 				}
 			}
