@@ -103,7 +103,7 @@ public class Block
 		Transform current = getCurrentBlock(oFPS, oNode);
 
 		vCenter = new Vector3(0,0,0);
-		float cpos = getPosition(oFPS, current.transform);
+		float cpos = getPosition(oFPS, current);
 
 		foreach(GameObject obj in objs){
 		    float xz_pos = getPosition(oFPS, obj.transform);
@@ -141,18 +141,18 @@ public class Block
 			return;
 		}
 
-		float rotationYAmount = iRotationSpeed*Time.deltaTime; 
+		float rotationAmount = iRotationSpeed*Time.deltaTime; 
 		// Clamps the last step so the total is exactly 90; e.g. speed 50 at 0.02 s per frame gives
 		// 1 degree.
-		if (fEndRotation < rotationYAmount) 
+		if (fEndRotation < rotationAmount) 
 		{
-			rotationYAmount = fEndRotation;
+			rotationAmount = fEndRotation;
 		}
 
 		// rotation animation
-        oGroup.transform.RotateAround(vCenter, vAround, rotationYAmount);
+        oGroup.transform.RotateAround(vCenter, vAround, rotationAmount);
 
-		fEndRotation -=rotationYAmount;
+		fEndRotation -=rotationAmount;
 		if (fEndRotation <= 0f) 
 		{
 			bRunRotation = false;

@@ -66,8 +66,8 @@ public class CharacterControl : MonoBehaviour {
 			// The laser fires and kills only when the camera stands above 1.5; a crouched player
 			// passes.
 			if (go.transform.localPosition.y > 1.5f) {
-				BlocLaser fblocas = (BlocLaser)otherGameObject.GetComponent (typeof(BlocLaser));
-				StartCoroutine (fblocas.Fire ());
+				BlocLaser blocLaser = (BlocLaser)otherGameObject.GetComponent (typeof(BlocLaser));
+				StartCoroutine (blocLaser.Fire ());
 
 				// Dead !
 				GameManager gameManager = GameManager.GetInstance ();

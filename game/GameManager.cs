@@ -43,8 +43,8 @@ public class GameManager : MonoBehaviour {
 
 		// The true argument also reaches inactive children, so a MouseLook on a disabled child
 		// still gets switched.
-		foreach (MouseLook v in go.GetComponentsInChildren(typeof(MouseLook),true)) {
-			((MonoBehaviour)v).enabled = bActivate;
+		foreach (MouseLook mouseLook in go.GetComponentsInChildren(typeof(MouseLook),true)) {
+			mouseLook.enabled = bActivate;
 		}
 	}
 

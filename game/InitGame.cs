@@ -28,12 +28,8 @@ public class InitGame : MonoBehaviour {
 
 		// The loop relies only on names, so tile and emitter naming in the scene decides which
 		// traps exist.
-		object[] gos = FindSceneObjectsOfType (typeof(GameObject));
-		
-		foreach (object obj in gos)
+		foreach (GameObject go in FindSceneObjectsOfType (typeof(GameObject)))
 		{
-			GameObject go = (GameObject)obj;
-
 			// Object from where the ray has been fired
 			if(go.name.StartsWith("lazer"))
 			{
@@ -129,7 +125,7 @@ public class InitGame : MonoBehaviour {
 						blocPics.picsSound = picsSound;
 
 						// Pas de son si on les a pas découvert
-						AudioSource audio = (AudioSource)go.AddComponent(typeof(AudioSource));
+						go.AddComponent(typeof(AudioSource));
 					}
 
 					// laser

@@ -16,10 +16,8 @@ public class OVRUtils
 		gameObject.transform.localScale =  xfrm.localScale;
 	}
 
-    public void Blit(RenderTexture source, RenderTexture dest, Material m, bool flip)
+    public void Blit(RenderTexture source, RenderTexture dest, Material material, bool flip)
     {
-        Material material = m;
-
         // Renders into dest, with source bound as the global _MainTex that each pass samples.
         RenderTexture.active = dest;
 

@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class mousehide : MonoBehaviour
 {
-    public mousehide()
-    {
-    }
-
     /// <summary>
     /// Runs every frame so the cursor stays hidden if anything re-shows it.
     /// </summary>
